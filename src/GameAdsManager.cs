@@ -6,6 +6,7 @@ public class GameAdsManager : MonoBehaviour {
 
 	void Start () {
 		AdsManager adMgr = AdsManager.defaultManager;
+		adMgr.rewardedCallback = AdCallbackhandler;
 		this.showAd = true;
 		
 		// GetString returns empty for a missing key, so this block only runs on the first launch

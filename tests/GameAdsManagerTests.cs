@@ -81,4 +81,10 @@ public class GameAdsManagerTests {
 		Assert.Equal("showed AdMob interstitial; TotCoin: 50; TotCoin: 50",
 			Run("^(showed|TotCoin)", "--ready", "admob", "get50FreeCoins", "--ready", "unity", "get50FreeCoins"));
 	}
+
+	[Fact]
+	public void HundredCoinsOnlyWhenARewardedAdIsFinished() {
+		Assert.Equal("TotCoin: 100; TotCoin: 200; TotCoin: 200; TotCoin: 200",
+			Run("^TotCoin", "get100FreeCoins", "get100AdmobFreeCoins", "--result", "Skipped", "get100FreeCoins", "--result", "Failed", "get100AdmobFreeCoins"));
+	}
 }
